@@ -2,7 +2,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 namespace WebApp
 {
-    [XamlFilePath("App.xaml")]
   public partial class App : Application
   {
            public App()

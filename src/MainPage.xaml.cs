@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace WebApp
 {
-    [XamlFilePath("MainPage.xaml")]
   public partial class MainPage : ContentPage
   {
         public MainPage()
