@@ -28,13 +28,10 @@ namespace WebApp
             var moving = false;
             void Show(int to)
             {
-                if (to != index)
-                {
-                    index = to;
-                    moving = true;
-                    browser.Source = history[index];
-                    moving = false;
-                }
+                index = to;
+                moving = true;
+                browser.Source = history[index];
+                moving = false;
                 ((IWebViewController)browser).CanGoBack = index > 0;
                 ((IWebViewController)browser).CanGoForward = index < history.Count - 1;
             }
