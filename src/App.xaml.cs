@@ -1,5 +1,4 @@
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 namespace WebApp
 {
   public partial class App : Application

@@ -1,7 +1,6 @@
 using System;
 using System.Net.NetworkInformation;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 
 namespace WebApp
 {
